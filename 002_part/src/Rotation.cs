@@ -4,7 +4,7 @@ public class Rotation : MonoBehaviour {
 	
 	public Quaternion rot;
 	
-	public Rotation() {
+	void Awake () {
 		rot = transform.rotation;
 	}
 	
