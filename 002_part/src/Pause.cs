@@ -51,8 +51,7 @@ public class Pause : MonoBehaviour
 		{
 			if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.5f, (Screen.height - Season_01Height) * 0.35f, Season_01Width, Season_01Height), "Quit to main menu"))
 			{
-				// Loading a scene does not reset Time.timeScale, so the next scene starts with the
-				// timeScale of 0 set when pausing.
+				Time.timeScale = 1;
 				Application.LoadLevel("Main1");
 			}
 			if (GUI.Button(new Rect((Screen.width - Season_02Width) * 0.5f, (Screen.height - Season_02Height) * 0.6f, Season_02Width, Season_02Height), "Quit Game"))
@@ -61,7 +60,8 @@ public class Pause : MonoBehaviour
 			}
 			if (GUI.Button(new Rect((Screen.width - Season_03Width) * 0.5f, (Screen.height - Season_03Height) * 0.85f, Season_03Width, Season_03Height), "Restart"))
 			{
-				// Restarting reloads the current scene index, also still paused.
+				// Restarting reloads the current scene index.
+				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		}
