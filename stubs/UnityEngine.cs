@@ -300,7 +300,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) => Console.WriteLine(message);
+		public static void Log(object message) => Object.Show(message?.ToString());
 	}
 
 	public static class Mathf
