@@ -125,8 +125,7 @@ public class ChoiseCar : MonoBehaviour {
 			LoadDemoVehicle(RaceCars[10]);
 		}
 
-		// Until this is pressed SelectedTrack stays empty, and Start would load a scene with an
-		// empty name.
+		// Until this is pressed SelectedTrack stays empty, and Start does nothing.
 		if (GUI.Button (new Rect (10f, 195f, 350, 60), "Click This Button, bevor you start the Mission!")){ 
 				SelectedRaceType = nextLevel;
 
@@ -134,8 +133,8 @@ public class ChoiseCar : MonoBehaviour {
 		
 		}
 		
-		// Start does not wait for the mission button; it uses whatever SelectedTrack holds.
-		if (GUI.Button (new Rect (0f, 10f, 160, 65), "Start " + SelectedRaceType + " Mission!")){
+		// Start waits for the mission button to set SelectedTrack.
+		if (GUI.Button (new Rect (0f, 10f, 160, 65), "Start " + SelectedRaceType + " Mission!") && SelectedTrack != string.Empty){
 			// register the player to the race manager
 			Racer_Register RaceRegister = SelectedVehicle.GetComponent<Racer_Register>();
 			if (RaceRegister != null) {
