@@ -154,19 +154,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void CameraButtonsSwapTheTwoCameras()
+	public void CameraButtonsTurnOnTheirOwnCamera()
 	{
 		Load("Mission1");
 		var first = Find<CameraSwitchToFirst>();
-		Assert.True(first.camera1.enabled);
-		Assert.False(first.camera2.enabled);
-		foreach (var button in new[] { "click 150 50", "click 50 50" }) {
+		foreach (var (button, camera1) in new[] { ("click 150 50", true), ("click 50 50", false), ("click 50 50", false), ("click 150 50", true) }) {
 			Frames(button);
-			Assert.False(first.camera1.enabled);
-			Assert.True(first.camera2.enabled);
-			Frames(button);
-			Assert.True(first.camera1.enabled);
-			Assert.False(first.camera2.enabled);
+			Assert.Equal(camera1, first.camera1.enabled);
+			Assert.Equal(!camera1, first.camera2.enabled);
 		}
 	}
 

@@ -30,12 +30,11 @@ public class CameraSwitchToFirst : MonoBehaviour
 		// that is (1280-100)*0.15 = 177.
 		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.15f, (Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height), "Camera 1"))
 		{
-			// The same toggle as the other button, so either button swaps whichever camera is
-			// active.
+			// Either way camera 1 ends up on and camera 2 off.
 			if (camera1.enabled == cam1)
 			{
-				camera1.enabled = false;
-				camera2.enabled = true;
+				camera1.enabled = true;
+				camera2.enabled = false;
 			}
 			else
 			{

@@ -30,8 +30,7 @@ public class CameraSwitchToSecond : MonoBehaviour
 		// screen size.
 		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0, (Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height), "Camera 2"))
 		{
-			// Pressing toggles between the two cameras, so exactly one stays enabled after each
-			// press.
+			// Either way camera 2 ends up on and camera 1 off.
 			if (camera1.enabled == cam1)
 			{
 				camera1.enabled = false;
@@ -39,8 +38,8 @@ public class CameraSwitchToSecond : MonoBehaviour
 			}
 			else
 			{
-				camera1.enabled = true;
-				camera2.enabled = false;
+				camera1.enabled = false;
+				camera2.enabled = true;
 			}
 		}
 	}
