@@ -158,6 +158,8 @@ public class JobTests
 	{
 		Load("Mission1");
 		var first = Find<CameraSwitchToFirst>();
+		Assert.True(first.camera1.enabled);
+		Assert.False(first.camera2.enabled);
 		foreach (var (button, camera1) in new[] { ("click 150 50", true), ("click 50 50", false), ("click 50 50", false), ("click 150 50", true) }) {
 			Frames(button);
 			Assert.Equal(camera1, first.camera1.enabled);
