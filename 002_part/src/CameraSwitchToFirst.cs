@@ -24,14 +24,12 @@ public class CameraSwitchToFirst : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool cam1;
-		cam1 = true;
 		// Multiplying by 0.15 puts the button 15% of the free width across; on a 1280-wide screen
 		// that is (1280-100)*0.15 = 177.
 		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0.15f, (Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height), "Camera 1"))
 		{
 			// Either way camera 1 ends up on and camera 2 off.
-			if (camera1.enabled == cam1)
+			if (camera1.enabled)
 			{
 				camera1.enabled = true;
 				camera2.enabled = false;

@@ -24,14 +24,12 @@ public class CameraSwitchToSecond : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool cam1;
-		cam1 = true;
 		// The x and y factors of 0 pin this 100 by 100 button to the top-left corner, whatever the
 		// screen size.
 		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0, (Screen.height - Season_01Height) * 0, Season_01Width, Season_01Height), "Camera 2"))
 		{
 			// Either way camera 2 ends up on and camera 1 off.
-			if (camera1.enabled == cam1)
+			if (camera1.enabled)
 			{
 				camera1.enabled = false;
 				camera2.enabled = true;
