@@ -17,23 +17,15 @@ public class FrontLight : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool disable;
 		// The first light decides the state for all, so lights that differ are all set to the
 		// opposite of lights[0]; an empty array throws here.
-		disable = lights[0].enabled;
-		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0, (Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height), RuntimeServices.op_Addition(RuntimeServices.op_Addition("", (disable == false) ? "Enable " : "Disable "), "Front Light")))
+		bool disable = lights[0].enabled;
+		if (GUI.Button(new Rect((Screen.width - Season_01Width) * 0, (Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height), (!disable ? "Enable " : "Disable ") + "Front Light"))
 		{
+			foreach (Light l in lights)
 			{
-				int index = 0;
-				Light[] allLights = lights;
-				while (index < allLights.Length)
-				{
-					Light l;
-					l = allLights[index];
-					// Every light gets the same value, which keeps them in step after one press.
-					l.enabled = !disable;
-					index++;
-				}
+				// Every light gets the same value, which keeps them in step after one press.
+				l.enabled = !disable;
 			}
 		}
 	}
