@@ -10,7 +10,7 @@ public class BackLight : MonoBehaviour {
 		// The first light decides the toggle, and every light gets its opposite, so mixed states
 		// line up.
 		var enabled = lights[0].enabled;
-		if ( GUI.Button( new Rect((Screen.width - Season_01Width) * 0.15f, (Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height), string.Empty + (!enabled ? "Enable " : "Disable ") + "Back Light" ) ) {
+		if ( GUI.Button( new Rect((Screen.width - Season_01Width) * 0.15f, (Screen.height - Season_01Height) * 0.15f, Season_01Width, Season_01Height), (!enabled ? "Enable " : "Disable ") + "Back Light" ) ) {
 			for (var i = 0; i < lights.Length; i++) lights[i].enabled = !enabled;
 		}
 	}
